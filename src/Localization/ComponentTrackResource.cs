@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.ComponentTrack.Localization;
+
+public class ComponentTrackResource
+{
+
+}
