@@ -38,7 +38,7 @@ app.Use(async (context, next) =>
 
 var api = app.MapGroup("/api/" + ComponentTrackRemoteServiceConsts.ModuleName);
 MapCrud<IComponentTrackAreaGroupAppService, ComponentTrackAreaGroupDto, CreateUpdateComponentTrackAreaGroupDto, CreateUpdateComponentTrackAreaGroupDto>(api.MapGroup("area-group"));
-MapCrud<IComponentTrackAreaAppService, ComponentTrackAreaDto, CreateComponentTrackAreaDto, CreateComponentTrackAreaDto>(api.MapGroup("area"));
+MapCrud<IComponentTrackAreaAppService, ComponentTrackAreaDto, CreateComponentTrackAreaDto, UpdateComponentTrackAreaDto>(api.MapGroup("area"));
 MapCrud<IComponentTrackNodeAppService, ComponentTrackNodeDto, CreateComponentTrackNodeDto, UpdateComponentTrackNodeDto>(api.MapGroup("node"));
 api.MapGet("area-group/all", (IComponentTrackAreaGroupAppService service) => service.GetAllListAsync());
 api.MapGet("area/all", (Guid groupId, IComponentTrackAreaAppService service) => service.GetAllListAsync(groupId));

@@ -110,6 +110,7 @@ public class AreaTests(ComponentTrackFactory factory) : IClassFixture<ComponentT
         var yardAreas = await client.GetFromJsonAsync<ListResultDto<ComponentTrackAreaDto>>("area/all?groupId=" + yard.Id);
         Assert.Equal(new[] { "Bay 1", "Bay 2" }, yardAreas.Items.Select(area => area.Name));
         Assert.All(yardAreas.Items, area => Assert.Equal("Yard", area.GroupName));
+        Assert.Equal(yard.Id, (await client.PutAsJsonAsync("area/" + yardAreas.Items[0].Id, new UpdateComponentTrackAreaDto { Name = "Bay 0" }).ReadAsync<ComponentTrackAreaDto>()).GroupId);
     }
 }
 

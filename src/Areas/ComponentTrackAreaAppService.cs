@@ -15,7 +15,7 @@ public class ComponentTrackAreaAppService : CrudAppService<
     ComponentTrackArea,
     ComponentTrackAreaDto,
     CreateComponentTrackAreaDto,
-    CreateComponentTrackAreaDto>, IComponentTrackAreaAppService
+    UpdateComponentTrackAreaDto>, IComponentTrackAreaAppService
 {
     public ComponentTrackAreaAppService(ComponentTrackDbContext dbContext, PermissionChecker permissionChecker)
         : base(dbContext, permissionChecker)

@@ -14,7 +14,7 @@ public interface IComponentTrackAreaAppService :  ICrudAppService< //Defines CRU
     Guid,
     PagedAndSortedResultRequestDto, //Used for paging/sorting
     CreateComponentTrackAreaDto, //Used to create
-    CreateComponentTrackAreaDto>//Used to update
+    UpdateComponentTrackAreaDto>//Used to update
 {
     /// <summary>
     /// Unpaged list of the areas in one group.
