@@ -33,10 +33,10 @@ public class ComponentTrackPermissionDefinitionProvider : PermissionDefinitionPr
         componentTrackAreaGroup.AddChild(ComponentTrackPermissions.ComponentTrackAreaGroup.Create, L("Permission:Create"));
         componentTrackAreaGroup.AddChild(ComponentTrackPermissions.ComponentTrackAreaGroup.Update, L("Permission:Update"));
         componentTrackAreaGroup.AddChild(ComponentTrackPermissions.ComponentTrackAreaGroup.Delete, L("Permission:Delete"));
-        var ComponentTrackArea = group.AddPermission(ComponentTrackPermissions.ComponentTrackArea.Default, L("Permission:ComponentTrackArea"));
-        ComponentTrackArea.AddChild(ComponentTrackPermissions.ComponentTrackArea.Create, L("Permission:Create"));
-        ComponentTrackArea.AddChild(ComponentTrackPermissions.ComponentTrackArea.Update, L("Permission:Update"));
-        ComponentTrackArea.AddChild(ComponentTrackPermissions.ComponentTrackArea.Delete, L("Permission:Delete"));
+        var componentTrackArea = group.AddPermission(ComponentTrackPermissions.ComponentTrackArea.Default, L("Permission:ComponentTrackArea"));
+        componentTrackArea.AddChild(ComponentTrackPermissions.ComponentTrackArea.Create, L("Permission:Create"));
+        componentTrackArea.AddChild(ComponentTrackPermissions.ComponentTrackArea.Update, L("Permission:Update"));
+        componentTrackArea.AddChild(ComponentTrackPermissions.ComponentTrackArea.Delete, L("Permission:Delete"));
         var componentTrackClient = group.AddPermission(ComponentTrackPermissions.ComponentTrackClient.Default, L("Permission:ComponentTrackClient"));
         componentTrackClient.AddChild(ComponentTrackPermissions.ComponentTrackClient.Create, L("Permission:Create"));
         componentTrackClient.AddChild(ComponentTrackPermissions.ComponentTrackClient.Update, L("Permission:Update"));
